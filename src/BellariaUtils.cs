@@ -9,7 +9,6 @@
  * LastRefuel; the remaining members are PlayerPrefs settings, text formatting and small lookups.
  */
 using FullSerializer;
-using Parse;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +16,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Used only through static members, so all of its state is shared by every caller in the process.

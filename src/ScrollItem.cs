@@ -2,7 +2,6 @@
  * Empty MonoBehaviour whose Start and Update do nothing, so attaching it adds no behaviour.
  */
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 public class ScrollItem : MonoBehaviour
 {
