@@ -517,11 +517,48 @@ public class BellariaUtils : ScriptableObject
 
     public static void SaveGhostCar(GhostCarData ghostCar, int episode, int checkpoint)
     {
+        try
+        {
+            fsData data;
+            serializer.TrySerialize(ghostCar.GetType(), ghostCar, out data).AssertSuccess();
+
+            Directory.CreateDirectory(Application.persistentDataPath + "/GhostCars");
+            File.WriteAllText(GetGhostCarPath(episode, checkpoint), fsJsonPrinter.CompressedJson(data));
+        }
+        catch(Exception e)
+        {
+            Debug.Log("Something went wrong while serializing/saving ghost car: " + e.Message);
+        }
     }
 
+    /// <summary>
+    /// Gives null when no car was saved for the checkpoint or its file can't be read.
+    /// </summary>
     public static GhostCarData LoadGhostCar(int episode, int checkpoint)
     {
-        return null;
+        GhostCarData result = null;
+        string path = GetGhostCarPath(episode, checkpoint);
+
+        if (File.Exists(path))
+        {
+            try
+            {
+                fsData data = fsJsonParser.Parse(File.ReadAllText(path));
+                object deserialized = null;
+                serializer.TryDeserialize(data, typeof(GhostCarData), ref deserialized).AssertSuccess();
+                result = deserialized as GhostCarData;
+            }
+            catch(Exception e)
+            {
+                Debug.Log("Error encountered while deserializing ghost car: " + e.Message);
+            }
+        }
+        else
+        {
+            Debug.Log("Ghost car not found!");
+        }
+
+        return result;
     }
 
 

@@ -184,4 +184,14 @@ public class ProgressTests : GameTest
         Assert.Equal(2, BellariaUtils.GetAchievementReclaims((Enums.Achievement)3));
         Assert.Equal(0, BellariaUtils.GetAchievementReclaims((Enums.Achievement)1));
     }
+
+    [Fact]
+    public void GhostCarIsSavedForItsCheckpoint()
+    {
+        BellariaUtils.SaveGhostCar(new GhostCarData(), 2, 3);
+
+        Assert.True(File.Exists(Folder + "/GhostCars/2_3.dat"));
+        Assert.NotNull(BellariaUtils.LoadGhostCar(2, 3));
+        Assert.Null(BellariaUtils.LoadGhostCar(2, 4));
+    }
 }
