@@ -13,7 +13,7 @@ namespace FreakData
         /// <summary>
         /// How many checkpoints every episode is built with.
         /// </summary>
-        public const int CheckpointCount = 5;
+        const int CheckpointCount = 5;
         public Enums.Episode Code;
         public List<CheckpointData> Checkpoints;
         public bool Available;

@@ -15,12 +15,14 @@ public class StartTests : GameTest
     {
         File.WriteAllText(Folder + "/playerdata.dat", "{\"Credits\":77,\"PremiumCredits\":5,\"Fuel\":10,\"MaxFuel\":12,\"LastRefuel\":\"" + DateTime.Now.ToString("o") + "\",\"Episodes\":[],\"BoughtVehicles\":[],\"BoughtFreakItems\":[]}");
         UIManagerMenu menu = Menu();
+        SystemInfo.operatingSystem = "Android OS 2.3.4 / API-10";
 
         Send(menu, "Awake");
         Send(menu, "Start");
 
         Assert.Equal(new[] { "77", "5", "10/12" }, new[] { menu.CreditsText.text, menu.PremiumCreditsText.text, menu.FuelText.text });
         Assert.Same(menu, UIManagerMenu.instance);
+        Assert.Equal(Enums.AndroidFamily.Two, GameInfo.AndroidFamily);
         Assert.Equal(60, Application.targetFrameRate);
         Assert.False(Screen.autorotateToPortrait || Screen.autorotateToPortraitUpsideDown);
         Assert.True(Screen.autorotateToLandscapeLeft && Screen.autorotateToLandscapeRight);
