@@ -381,11 +381,8 @@ public class BellariaUtils : ScriptableObject
         }
 
         // Vehicles are matched by ID, and saved IDs with no default vehicle are dropped silently.
-        foreach(SerializableVehicle vehicle in playerData.BoughtVehicles)
+        foreach(SerializableVehicle boughtVehicle in playerData.BoughtVehicles)
         {
-            // Copied to a local so the lambda below captures this iteration's vehicle.
-            SerializableVehicle boughtVehicle = vehicle;
-
             FreakData.Vehicle currentVehicle = localData.Vehicles.FirstOrDefault(x => x.GetID() == boughtVehicle.ID);
 
             if(currentVehicle != null)
@@ -399,10 +396,8 @@ public class BellariaUtils : ScriptableObject
         }
 
         // Freak items are matched by ID the same way, and unknown IDs are ignored.
-        foreach(SerializableFreakItem freakItem in playerData.BoughtFreakItems)
+        foreach(SerializableFreakItem boughtFreakItem in playerData.BoughtFreakItems)
         {
-            SerializableFreakItem boughtFreakItem = freakItem;
-
             FreakData.FreakItem currentFreakItem = localData.FreakItems.FirstOrDefault(x => x.ID == boughtFreakItem.ID);
 
             if(currentFreakItem != null)
