@@ -203,7 +203,6 @@ public class BellariaUtils : ScriptableObject
         {
             Debug.Log("Trying to serialize file...");
             fsData data;
-            fsSerializer serializer = new fsSerializer();
             serializer.TrySerialize(newPlayerData.GetType(), newPlayerData, out data).AssertSuccess();
             string fsMinify = fsJsonPrinter.CompressedJson(data);
 
